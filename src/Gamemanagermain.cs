@@ -202,6 +202,8 @@ private bool isadshow;
 	public void onRestartpausepanel()
 	{
 		levelfailpanel.SetActive (false);
+		Application.LoadLevel (Application.loadedLevel);
+		AudioListener.volume = 1f;
 		Time.timeScale = 1f;
 	}
 	//goes to the main menu
@@ -241,7 +243,7 @@ private bool isadshow;
 	public void onquit()
 
 	{
-		quitpanel.SetActive (false);
+		quitpanel.SetActive (true);
 		Time.timeScale = 0f;
 	}
 	//yes quit
@@ -268,6 +270,7 @@ private bool isadshow;
 	//rate our game
 	public void onrateus()
 	{
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.norvilio_Tech.vrairplane.pilotflight.Simulation");
 	}
 	#endregion
 	#region time string method

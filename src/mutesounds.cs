@@ -24,7 +24,7 @@ public class mutesounds : MonoBehaviour {
             enableButton.SetActive(true);
         }
 
-        muted = false;
+        muted = PlayerPrefs.GetString("Sound") == "muted";
     }
 
     /// <summary>

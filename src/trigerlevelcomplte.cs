@@ -163,10 +163,16 @@ public class trigerlevelcomplte : MonoBehaviour {
             PlayerPrefs.SetInt("Unlocked", 17);
         }
 
+        else if (Levelsslection.LevelSelected == 18)
+        {
+            Levelsslection.LevelSelected = 19;
+            PlayerPrefs.SetInt("Unlocked", 18);
+        }
+
         else if (Levelsslection.LevelSelected == 19)
         {
             Levelsslection.LevelSelected = 20;
-            PlayerPrefs.SetInt("Unlocked", 18);
+            PlayerPrefs.SetInt("Unlocked", 19);
         }
 
         else if (Levelsslection.LevelSelected == 20)
@@ -175,7 +181,7 @@ public class trigerlevelcomplte : MonoBehaviour {
             PlayerPrefs.SetInt("Unlocked", 19);
         }
 
-        // Scene index 3 loads whichever level was finished.
+        // Scene index 3 plays the selected level.
         Application.LoadLevel(3);
         Time.timeScale = 1;
     }

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -99,6 +100,12 @@ public class GameplayTests : GameTest
         Assert.False(Game.pausepanel.activeSelf);
         Assert.False(AdsManager.Instance.bannerShown);
         Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
+
+        var paused = Game;
+        Act("tap onpause", "tap onRestartpausepanel");
+        Assert.NotSame(paused, Game);
+        Assert.False(Game.pausepanel.activeSelf);
+        Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
     }
 
     [Fact]
@@ -106,12 +113,23 @@ public class GameplayTests : GameTest
     {
         Play(5);
         Act("tap onquit");
+        Assert.True(Game.quitpanel.activeSelf);
         Assert.Equal(0f, Time.timeScale);
         Act("tap onno");
         Assert.False(Game.quitpanel.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Act("tap onyes");
         Assert.True(Engine.Quit);
+    }
+
+    [Fact]
+    public void RateOpensTheGamesStorePage()
+    {
+        Act("tap onrateus");
+        var page = Regex.Match(Printed, "open: .*").Value;
+        Play(5);
+        Act("tap onrateus");
+        Assert.Equal(2, Regex.Matches(Printed, Regex.Escape(page)).Count);
     }
 
     [Fact]

@@ -62,6 +62,11 @@ public class MainMenuTests : GameTest
         host = new Host();
         Assert.Equal(0f, AudioListener.volume);
         Assert.True(Shown("muteButton"));
+        // The restored state is muted, so the next tap unmutes.
+        Act("tap onClick");
+        Assert.Equal(1f, AudioListener.volume);
+        Assert.True(Shown("enableButton"));
+        Assert.Equal("enabled", PlayerPrefs.GetString("Sound"));
     }
 }
 

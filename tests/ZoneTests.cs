@@ -66,6 +66,16 @@ public class ZoneTests : GameTest
         Assert.Equal(0f, Time.timeScale);
     }
 
+    // Finishes the level in the zone and runs the 51 frames until the next level loads.
+    void Finish(int level)
+    {
+        Levelsslection.LevelSelected = level;
+        PlayerPrefs.SetInt("Unlocked", level - 1);
+        Obj("trigerlevelcomplte").GetComponent<trigerlevelcomplte>().timerlvlcomp = 35f;
+        Act("stay trigerlevelcomplte 0.02");
+        Frames(51);
+    }
+
     [Fact]
     public void FinishZoneCompletesAfter35SecondsAndLoadsTheNextLevel()
     {
@@ -81,6 +91,11 @@ public class ZoneTests : GameTest
         Assert.Equal(5, Levelsslection.LevelSelected);
         Frames(1);
         Assert.Equal((6, 5, 1f), (Levelsslection.LevelSelected, PlayerPrefs.GetInt("Unlocked"), Time.timeScale));
+
+        Finish(18);
+        Assert.Equal((19, 18), (Levelsslection.LevelSelected, PlayerPrefs.GetInt("Unlocked")));
+        Finish(19);
+        Assert.Equal((20, 19), (Levelsslection.LevelSelected, PlayerPrefs.GetInt("Unlocked")));
     }
 
     [Fact]
