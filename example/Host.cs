@@ -22,7 +22,7 @@ public class Host
             typeof(oncollsionenterfail) },
     };
     static readonly Dictionary<string, int> ArraySizes = new Dictionary<string, int> { ["LockedeBtn"] = 19, ["lights"] = 4 };
-    // What a player doesn't see at first: panels, loading screens, warnings and hints.
+    // What a player doesn't see at first: panels, loading screens, warnings, hints and the muted-sound button.
     static readonly string[] Hidden =
     {
         "quitpanel", "loadingz", "loadinglevelsscren", "loadingscreengm", "Startpanelinstrctn", "levelfailpanel",

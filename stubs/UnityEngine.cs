@@ -106,17 +106,16 @@ namespace UnityEngine
     {
         internal bool started;
 
-        internal void Call(string method, params object[] args)
+        internal object Call(string method, params object[] args)
         {
             var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            m?.Invoke(this, m.GetParameters().Length == 0 ? null : args);
+            return m?.Invoke(this, m.GetParameters().Length == 0 ? null : args);
         }
 
         /// <summary>Runs the IEnumerator method of that name up to its first yield, then a step a frame.</summary>
         public void StartCoroutine(string methodName)
         {
-            var m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            var routine = (IEnumerator)m.Invoke(this, null);
+            var routine = (IEnumerator)Call(methodName);
             if (routine.MoveNext()) Engine.Coroutines.Add(routine);
         }
 
