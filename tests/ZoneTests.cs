@@ -23,13 +23,16 @@ public class ZoneTests : GameTest
     {
         Assert.True(Game.tiltbackimgtxt.activeSelf && Game.trottlehandupsimg.activeSelf);
         Assert.False(Game.particlesengine.activeSelf);
-        Act("enter trigerstart", "enter trigerpopups");
+        Act("enter trigerstart", "enter trigerpopups enemy");
+        Assert.True(Game.tiltbackimgtxt.activeSelf && Game.particlesengine.activeSelf);
+        Act("enter trigerpopups");
         Assert.False(Game.tiltbackimgtxt.activeSelf || Game.trottlehandupsimg.activeSelf || Game.particlesengine.activeSelf);
     }
 
     [Fact]
     public void SpeedSlowZoneShowsItsPromptWhileThePlaneIsInside()
     {
+        Act("enter trigerforspeedslow enemy");
         Assert.False(Game.speedslowimgtxt.activeSelf);
         Act("enter trigerforspeedslow");
         Assert.True(Game.speedslowimgtxt.activeSelf && Game.particlesengine.activeSelf);
@@ -57,6 +60,8 @@ public class ZoneTests : GameTest
         Act("stay trigerlowalitude 4.9");
         Assert.False(Game.lowalitude.activeSelf);
         Act("stay trigerlowalitude 0.2");
+        Assert.True(Game.lowalitude.activeSelf);
+        Act("exit trigerlowalitude enemy");
         Assert.True(Game.lowalitude.activeSelf);
         Act("exit trigerlowalitude");
         Assert.False(Game.lowalitude.activeSelf);
