@@ -181,6 +181,7 @@ private bool isadshow;
 		Time.timeScale = 1f;
 		levelfailpanel.SetActive (false);
 		Application.LoadLevel (3);
+		AudioListener.volume = 1f;
 		Time.timeScale = 1f;
 	}
 	//level fail restart
@@ -196,6 +197,7 @@ private bool isadshow;
 	{
 		levelfailpanel.SetActive (false);
 		Application.LoadLevel (3);
+		AudioListener.volume = 1f;
 		Time.timeScale = 1f;
 	}
 	//restart from pause panel
@@ -255,7 +257,7 @@ private bool isadshow;
 	public void onno()
 	{
 		Time.timeScale = 1f;
-		AudioListener.volume = 0f;
+		AudioListener.volume = 1f;
 		quitpanel.SetActive (false);
 		
 	}

@@ -39,6 +39,7 @@ public class Mainmenu : MonoBehaviour {
 	{
 			quitpanel.SetActive (false);
 			Time.timeScale = 1f;
+			AudioListener.volume = 1f;
 		gameoneadd.SetActive (true);
 
 	}

@@ -68,6 +68,7 @@ public class GameplayTests : GameTest
         Frames(1);
         Assert.NotSame(failed, Game);
         Assert.Equal(3, Application.loadedLevel);
+        Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
     }
 
     [Fact]
@@ -79,8 +80,9 @@ public class GameplayTests : GameTest
         Assert.NotSame(played, Game);
         Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
         played = Game;
-        Act("tap onrestartlvlfail");
+        Act("tap onlevelfail", "tap onrestartlvlfail");
         Assert.NotSame(played, Game);
+        Assert.Equal((1f, 1f), (Time.timeScale, AudioListener.volume));
         Act("tap onnextlevel");
         Assert.Equal(2, Application.loadedLevel);
         Act("tap ButtonClick 5", "tap onmainmenu");
