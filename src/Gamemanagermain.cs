@@ -115,11 +115,11 @@ private bool isadshow;
 
 	IEnumerator headmoveOff()
 	{
-		var aa = 0;
-		while (aa <= 60)
+		var counter = 0;
+		while (counter <= 60)
 		{
 			yield return new WaitForSeconds(0f);
-			aa++;
+			counter++;
 		}
 		headmovementzz.SetActive (true);
 		StartCoroutine ("headmoveOff2");
@@ -127,11 +127,11 @@ private bool isadshow;
 
 	IEnumerator headmoveOff2()
 	{
-		var aaa = 0;
-		while (aaa <= 110)
+		var counter = 0;
+		while (counter <= 110)
 		{
 			yield return new WaitForSeconds(0f);
-			aaa++;
+			counter++;
 		}
 		headmovementzz.SetActive (false);
 	}
@@ -172,11 +172,11 @@ private bool isadshow;
 	}
 	IEnumerator failedscen()
 	{
-		var bb = 0;
-		while (bb <= 20)
+		var counter = 0;
+		while (counter <= 20)
 		{
 			yield return new WaitForSeconds(0f);
-			bb++;
+			counter++;
 		}
 		Time.timeScale = 1f;
 		levelfailpanel.SetActive (false);

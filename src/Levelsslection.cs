@@ -100,11 +100,11 @@ public class Levelsslection : MonoBehaviour
 
 		IEnumerator levelcallingz()
 		{
-		var bb = 0;
-		while (bb <= 40)
+		var counter = 0;
+		while (counter <= 40)
 		{
 			yield return new WaitForSeconds(0f);
-			bb++;
+			counter++;
 		}
 		AdsManager.Instance.HideBanner();
 		Application.LoadLevel (3);

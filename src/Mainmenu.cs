@@ -19,11 +19,11 @@ public class Mainmenu : MonoBehaviour {
 	}
 	IEnumerator lvlmenu()
 	{
-		var aa = 0;
-		while (aa <= 30)
+		var counter = 0;
+		while (counter <= 30)
 		{
 			yield return new WaitForSeconds(0f);
-			aa++;
+			counter++;
 		}
 		SceneManager.LoadScene ("LevelsMenu");
 
