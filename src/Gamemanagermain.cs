@@ -71,7 +71,7 @@ public GameObject AeroplanePrefab;
 	public GameObject loadingscreengm;
 	public GameObject headmovementzz;
 
-private bool isadshow;
+private bool levelfailed;
 
 	private  Scrollbar bar;
 	void Awake()
@@ -81,7 +81,7 @@ private bool isadshow;
 	// Use this for initialization
 	void Start ()
 	{
-		isadshow = false;
+		levelfailed = false;
 		headmovementzz.SetActive (false);
 		bar = this.gameObject.GetComponent<Scrollbar>();
 
@@ -310,10 +310,10 @@ private bool isadshow;
 		timermaintext.text = GetTimeString ((int)timermain);
 		timermaintext2.text = GetTimeString ((int)timermain);
 		if (timermain <= 0) { 
-			if (!isadshow) {
+			if (!levelfailed) {
 				onlevelfail ();
 				ontimerstop ();
-				isadshow = true;
+				levelfailed = true;
 			}
 		}
 	}

@@ -4,7 +4,7 @@ public class oncollsionenterfail : MonoBehaviour
 {
     public AudioClip planeairportnear;
     public AudioSource planesource;
-    bool isadshow;
+    bool levelfailed;
     // Use this for initialization
     void Start () {
 	
@@ -12,14 +12,14 @@ public class oncollsionenterfail : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        // isadshow lets the fail and the sound run only on the first "enemy" contact, ignoring
+        // levelfailed lets the fail and the sound run only on the first "enemy" contact, ignoring
         // later ones.
-        if(col.gameObject.tag == "enemy" && !isadshow)
+        if(col.gameObject.tag == "enemy" && !levelfailed)
         {
             Gamemanagermain.Instance.onlevelfail();
             planesource.clip = planeairportnear;
             planesource.Play();
-            isadshow = true;
+            levelfailed = true;
         }
     }
 
